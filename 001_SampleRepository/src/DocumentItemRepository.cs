@@ -71,7 +71,7 @@ namespace SampleRepository
         {
             // Attaches the entity if detached and marks every property changed, so Commit writes
             // all columns.
-            _context.Entry(entity).State = System.Data.EntityState.Modified;
+            _context.Entry(entity).State = System.Data.Entity.EntityState.Modified;
         }
 
         /// <summary>

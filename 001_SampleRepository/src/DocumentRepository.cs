@@ -68,7 +68,7 @@ namespace SampleRepository
         {
             // Attaches the entity if detached and marks all its properties changed for the next
             // Commit.
-            _context.Entry(entity).State = System.Data.EntityState.Modified;
+            _context.Entry(entity).State = System.Data.Entity.EntityState.Modified;
         }
 
         /// <summary>

@@ -1,10 +1,9 @@
 /*
- * Stand-in for SQLite.Interop.dll, the native half of System.Data.SQLite 1.0.115.5, which the
- * package ships for x64 only; the build compiles it on Arm64, linked to Debian's libsqlite3. It
- * exports the entry points that this library's jobs call, under the names the managed assembly
- * imports them by (the EntryPoint of each DllImport on UnsafeNativeMethods), each handing on to
- * the libsqlite3 function it is named after, and adds two SQL functions that the EF6 provider's
- * SQL calls and libsqlite3 lacks.
+ * Stand-in for SQLite.Interop.dll, the native half of System.Data.SQLite 1.0.115.5, which ships
+ * for x64 only; built on Arm64 against Debian's libsqlite3. Each export, named as the managed
+ * assembly imports it (the EntryPoint of a DllImport on UnsafeNativeMethods), hands on to the
+ * libsqlite3 function that the managed method is named after; two SQL functions that the EF6
+ * provider's SQL calls and libsqlite3 lacks are added.
  */
 #include <sqlite3.h>
 #include <stdint.h>

@@ -68,7 +68,7 @@ namespace SampleRepositoryTest
                 int countAll = repDocItem.All().Count();
                 repDocItem.Add(new DocumentItem { ProductName = "Orphan Line" });
 
-                Assert.ThrowsException<DbUpdateException>(() => context.Commit());
+                Assert.ThrowsExactly<DbUpdateException>(() => context.Commit());
                 Assert.AreEqual(countAll, repDocItem.All().Count());
             }
         }
@@ -76,8 +76,8 @@ namespace SampleRepositoryTest
         [TestMethod]
         public void NoUnitOfWorkTest()
         {
-            Assert.AreEqual("context", Assert.ThrowsException<ArgumentNullException>(() => new DocumentRepository(null)).ParamName);
-            Assert.AreEqual("context", Assert.ThrowsException<ArgumentNullException>(() => new DocumentItemRepository(null)).ParamName);
+            Assert.AreEqual("context", Assert.ThrowsExactly<ArgumentNullException>(() => new DocumentRepository(null)).ParamName);
+            Assert.AreEqual("context", Assert.ThrowsExactly<ArgumentNullException>(() => new DocumentItemRepository(null)).ParamName);
         }
 
         [TestMethod]
@@ -87,7 +87,7 @@ namespace SampleRepositoryTest
             DocumentItemRepository repDocItem = new DocumentItemRepository(context);
             new DocumentRepository(context).Dispose();
 
-            Assert.ThrowsException<InvalidOperationException>(() => repDocItem.All().Count());
+            Assert.ThrowsExactly<InvalidOperationException>(() => repDocItem.All().Count());
         }
     }
 }

@@ -58,9 +58,9 @@ namespace SampleRepositoryTest
             // A new container means the read does not reuse the context that did the insert.
             using (DocumentRepository repDoc = new DocumentRepository(new SampleModelContainer()))
             {
-                Document item = repDoc.All().FirstOrDefault();
+                Document doc = repDoc.All().FirstOrDefault();
 
-                return (null != item);
+                return (null != doc);
             }
         }
 
@@ -70,17 +70,17 @@ namespace SampleRepositoryTest
             {
                 DocumentRepository repDoc = new DocumentRepository(context);
 
-                Document item = repDoc.All().FirstOrDefault();
+                Document doc = repDoc.All().FirstOrDefault();
                 // The timestamp makes the new name differ from earlier runs, so a name left over
                 // from before cannot make the comparison pass.
                 string newPartner = String.Format("New Partner {0}", DateTime.Now);
-                item.PartnerName = newPartner;
+                doc.PartnerName = newPartner;
 
-                repDoc.Update(item);
+                repDoc.Update(doc);
                 context.Commit();
 
-                item = repDoc.All().FirstOrDefault();
-                return (newPartner == item.PartnerName);
+                doc = repDoc.All().FirstOrDefault();
+                return (newPartner == doc.PartnerName);
             }
         }
 
@@ -94,12 +94,12 @@ namespace SampleRepositoryTest
 
                 int countAll = repDoc.All().Count();
 
-                Document item = repDoc.All().FirstOrDefault();
+                Document doc = repDoc.All().FirstOrDefault();
                 // ToList takes a snapshot first, so deleting lines never changes the collection
                 // the loop is walking. The lines are deleted before their parent document.
-                item.DocumentItem.ToList().ForEach(p => repDocItem.Delete(p));
+                doc.DocumentItem.ToList().ForEach(p => repDocItem.Delete(p));
 
-                repDoc.Delete(item);
+                repDoc.Delete(doc);
                 cont.Commit();
 
                 // Any change in the count counts as success.

@@ -7,7 +7,7 @@ using SampleRepository;
 namespace SampleRepositoryTest
 {
     [TestClass]
-    public class RepositoryJobsTest
+    public class RepositoryOperationsTest
     {
         [TestMethod]
         public void WhereTest()
